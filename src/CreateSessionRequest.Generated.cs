@@ -62,8 +62,8 @@ namespace JetBrains.Rider.Aspire.SessionHost.Generated
         Debug == other.Debug && 
         (LaunchProfile != null ? LaunchProfile.Equals(other.LaunchProfile) : ReferenceEquals(other.LaunchProfile, null)) && 
         DisableLaunchProfile == other.DisableLaunchProfile && 
-        (Args != null ? Args.Equals(other.Args) : ReferenceEquals(other.Args, null)) && 
-        (Envs != null ? Envs.Equals(other.Envs) : ReferenceEquals(other.Envs, null));
+        System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(Args, other.Args) && 
+        System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(Envs, other.Envs);
     }
 
     public override int GetHashCode()

@@ -298,9 +298,9 @@ namespace JetBrains.Rider.Aspire.SessionHost.Generated
             WriteResourceRelationshipArray(ctx, writer, value.Relationships);
         };
         
-        public static JetBrains.Rd.CtxWriteDelegate<ResourceState?> WriteResourceStateNullable = JetBrains.Rd.Impl.SerializersEx.NullableStruct(JetBrains.Rd.Impl.Serializers.WriteEnum<ResourceState>);
+        public static JetBrains.Rd.CtxWriteDelegate<ResourceState?> WriteResourceStateNullable = JetBrains.Rd.Impl.SerializersEx.NullableStruct<ResourceState>(JetBrains.Rd.Impl.Serializers.WriteEnum<ResourceState>);
         
-        public static JetBrains.Rd.CtxWriteDelegate<ResourceStateStyle?> WriteResourceStateStyleNullable = JetBrains.Rd.Impl.SerializersEx.NullableStruct(JetBrains.Rd.Impl.Serializers.WriteEnum<ResourceStateStyle>);
+        public static JetBrains.Rd.CtxWriteDelegate<ResourceStateStyle?> WriteResourceStateStyleNullable = JetBrains.Rd.Impl.SerializersEx.NullableStruct<ResourceStateStyle>(JetBrains.Rd.Impl.Serializers.WriteEnum<ResourceStateStyle>);
         
         public static JetBrains.Rd.CtxWriteDelegate<System.DateTime?> WriteDateTimeNullable = JetBrains.Rd.Impl.SerializersEx.NullableStruct<System.DateTime>(JetBrains.Rd.Impl.Serializers.WriteDateTime);
         

@@ -34,7 +34,6 @@ sessionHost.Hosts.AdviseAddRemove(lifetime, (kind, id, host) =>
 var config = new AspireHostModelConfig("host-1", "AppHost", "/src/AppHost/AppHost.csproj", "https://localhost:17100", null, false, null);
 var ideHost = new AspireHostModel(config);
 var sessions = new Dictionary<string, CreateSessionRequest>();
-var nextPid = 1000L;
 ((RdCall<CreateSessionRequest, CreateSessionResponse>) ideHost.CreateSession).Set(request =>
 {
   Console.WriteLine($"[ide] create session: {request}");
@@ -66,7 +65,7 @@ var request = new CreateSessionRequest("/src/Api/Api.csproj", false, "http", fal
 var created = host.CreateSession.Start(request).Result;
 Console.WriteLine($"[session host] created: {created}");
 var run = sessions[created.SessionId];
-var pid = nextPid++;
+var pid = 1000L + sessions.Count;
 ((RdSignal<ProcessStarted>) ideHost.ProcessStarted).Fire(new ProcessStarted(created.SessionId, pid));
 ((RdSignal<LogReceived>) ideHost.LogReceived).Fire(new LogReceived(created.SessionId, false, $"{run.ProjectPath} {string.Join(" ", run.Args)}"));
 ((RdSignal<ProcessTerminated>) ideHost.ProcessTerminated).Fire(new ProcessTerminated(created.SessionId, 0));

@@ -66,7 +66,7 @@ namespace JetBrains.Rider.Aspire.SessionHost.Generated
         public void Print(JetBrains.Rd.Util.PrettyPrinter printer)
         {
             printer.Println("ResourceProperty (");
-            using (JetBrains.Rd.Util.PrettyPrinter.PrettyPrinterIndentCookie _1 = printer.IndentCookie())
+            using (printer.IndentCookie())
             {
                 printer.Print("name = ");
                 JetBrains.Rd.Base.PrintableEx.PrintEx(Name, printer);

@@ -60,7 +60,7 @@ namespace JetBrains.Rider.Aspire.SessionHost.Generated
         public void Print(JetBrains.Rd.Util.PrettyPrinter printer)
         {
             printer.Println("ResourceRelationship (");
-            using (JetBrains.Rd.Util.PrettyPrinter.PrettyPrinterIndentCookie _1 = printer.IndentCookie())
+            using (printer.IndentCookie())
             {
                 printer.Print("resourceName = ");
                 JetBrains.Rd.Base.PrintableEx.PrintEx(ResourceName, printer);

@@ -64,7 +64,7 @@ namespace JetBrains.Rider.Aspire.SessionHost.Generated
         public void Print(JetBrains.Rd.Util.PrettyPrinter printer)
         {
             printer.Println("ResourceUrl (");
-            using (JetBrains.Rd.Util.PrettyPrinter.PrettyPrinterIndentCookie _1 = printer.IndentCookie())
+            using (printer.IndentCookie())
             {
                 printer.Print("name = ");
                 JetBrains.Rd.Base.PrintableEx.PrintEx(Name, printer);
